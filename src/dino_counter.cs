@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class dino_counter : MonoBehaviour {
+    public int current_dino;
+}
