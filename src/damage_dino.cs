@@ -92,8 +92,6 @@ public class damage_dino : MonoBehaviour {
             // Disabling stops later Update calls, so the rest of this frame's Update runs last.
             gameObject.GetComponent<damage_dino>().enabled = false;
         }
-        // A distance exactly equal to attack_range matches neither this nor the attack branch, so
-        // it idles.
         if (distance < range_detect && distance > attack_range) {
             Debug.Log("1");
             attack = false;
@@ -107,7 +105,7 @@ public class damage_dino : MonoBehaviour {
 			}
             
         }
-        else if (distance < attack_range) {
+        else if (distance <= attack_range) {
             attack = true;
             die = false;
             idle = false;

@@ -21,9 +21,9 @@ public class DinoTests {
         Assert.Equal("walk", Program.Plays(d));
     }
 
-    [Fact]
-    public void Attack() {
-        var d = Program.Build(1);
+    [Theory, InlineData(1), InlineData(2)]
+    public void Attack(float distance) {
+        var d = Program.Build(distance);
         Frames(2);
         Assert.Equal("attack", Program.Plays(d));
         Assert.Equal(99.8f, d.player.GetComponent<FPSPlayer>().hitPoints, 3);
