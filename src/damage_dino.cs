@@ -101,7 +101,7 @@ public class damage_dino : MonoBehaviour {
             transform.position = Vector3.MoveTowards(transform.position, player.transform.position, step);
             transform.LookAt(player.transform.position);
             if(is_rotate){
-				transform.rotation = Quaternion.EulerAngles(transform.rotation.x, transform.rotation.y+90, transform.rotation.z);
+				transform.rotation = Quaternion.Euler(0, 90, 0) * transform.rotation;
 			}
             
         }

@@ -42,11 +42,11 @@ public class DinoTests {
         Assert.DoesNotContain(d.gameObject, Engine.scene);
     }
 
-    [Fact]
-    public void Spin() {
-        var d = Program.Build(20);
+    [Theory, InlineData(20, 1), InlineData(8, 0.7071)]
+    public void Spin(float distance, float y) {
+        var d = Program.Build(distance);
         (d.is_rotate, d.y_rotat) = (true, 90);
         Frames(2);
-        Assert.Equal(1, d.transform.rotation.y, 3);
+        Assert.Equal(y, d.transform.rotation.y, 3);
     }
 }
